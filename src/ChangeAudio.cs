@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class ChangeAudio : MonoBehaviour {
+
+    public AudioClip[] A;
+    public int music;
+    public AudioSource audio;
+
+	// Use this for initialization
+	void Start () {
+        music = 0;
+        audio = gameObject.GetComponent<AudioSource>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	    // GetKey fires every held frame, restarting the clip each frame while X is down.
+	    if(Input.GetKey(KeyCode.X))
+        {
+            music = 1;
+
+            // A needs at least two clips, or index 1 throws.
+            audio.clip = A[music];
+            audio.Play();
+        }
+        if (Input.GetKey(KeyCode.Z))
+        {
+            music = 0;
+
+            audio.clip = A[music];
+            audio.Play();
+        }
+
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Both lifecycle methods are empty, so attaching this component changes nothing at runtime.
+/// </summary>
+public class GameOver : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class LoadVine2 : MonoBehaviour {
+
+
+	// Use this for initialization
+	void Start () {
+
+        var renderer = gameObject.GetComponent<SpriteRenderer>();
+        Sprite nextMob = Resources.Load<Sprite>("Sprites/Stage2/vine2");
+        // Path is relative to a Resources folder; when missing, null is assigned after logging.
+        if (nextMob == null) Debug.Log("null");
+        renderer.sprite = nextMob;
+            
+    }
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+}
