@@ -53,6 +53,7 @@ public class BattleCore : MonoBehaviour
         // Holds the Status inventory array; index 3 scales move 2.
         invent = thisStatus.GetInventoryPtr();
         getFile = gameObject.GetComponent<Move>();
+        getFile.ReadFile(1, "" + thisStatus.GetEnemyID());
         enemyHP = getFile.enemyHP;
         enemyType = getFile.enemyType;
         playerHP = thisStatus.GetHealth();

@@ -122,6 +122,7 @@ public class BattleUI : MonoBehaviour
     void Update()
     {
         ControllOptionButton();
+        UpdateBtn2();
         ControllMoveDetail();
     }
 
