@@ -168,10 +168,7 @@ public class JobTests : Play
         EnterWorld();
         Approach("EnemyB");
         Line("");
-        Line("click BattleUI.CategoryInteract 4");
-        Line("click BattleUI.OptionInteract 1");
-        Line("click BattleUI.SetConfirm true");
-        Line("");
+        Fight(4, 1, 1);
         Assert.Equal(1, Count("Message NoFlee"));
         Assert.True(Loaded("scene3"));
         Fight(1, 4);

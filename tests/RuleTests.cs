@@ -117,10 +117,7 @@ public class RuleTests : Play
     public void FleeingLeavesAndLosingEndsTheGame()
     {
         StartBattle("EnemyA");
-        Line("click BattleUI.CategoryInteract 4");
-        Line("click BattleUI.OptionInteract 1");
-        Line("click BattleUI.SetConfirm true");
-        Line("");
+        Fight(4, 1, 1);
         Assert.Equal(1, Count("Message Flee"));
         Assert.False(Loaded("scene3"));
         Assert.True(Player.activeSelf);
