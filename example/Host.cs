@@ -79,12 +79,16 @@ public static class Host
         return type != null && (type.Name == name || Is(type.BaseType, name));
     }
 
-    /// <summary>What the screen would show: each active object with its position, text and art.</summary>
+    /// <summary>
+    /// What the screen would show: each active object with its position, facing once turned, text, art,
+    /// animator flags that are on, sound, menu options, block commands and water state.
+    /// </summary>
     static void Show()
     {
         foreach (Transform t in Object.FindObjectsOfType<Transform>())
         {
             string line = "  " + t.name + " " + t.position;
+            if (t.rotation.w != 1) line += " facing " + t.forward;
             Text text = t.GetComponent<Text>();
             if (text) line += " text \"" + text.text + "\"";
             SpriteRenderer sprite = t.GetComponent<SpriteRenderer>();
@@ -95,11 +99,19 @@ public static class Host
             if (raw && raw.texture) line += " texture " + raw.texture.name;
             AudioSource audio = t.GetComponent<AudioSource>();
             if (audio && audio.isPlaying) line += " playing " + audio.clip.name;
+            Animator anim = t.GetComponent<Animator>();
+            if (anim) line += " flags [" + string.Join(" ", new[] { "up", "down", "left", "right", "idle" }.Where(anim.GetBool)) + "]";
+            foreach (Fungus.Block block in t.gameObject.GetComponents<Fungus.Block>())
+            {
+                line += " block " + block.message + " [" + string.Join(", ", block.CommandList.Select(c => c.GetType().Name + (c.GetSummary() == "" ? "" : " \"" + c.GetSummary() + "\""))) + "]";
+            }
             Fungus.MenuDialog menu = t.GetComponent<Fungus.MenuDialog>();
             if (menu) line += " options [" + string.Join(", ", menu.options) + "]";
             WaterBase water = t.GetComponent<WaterBase>();
             if (water && water.sharedMaterial) line += " light " + water.sharedMaterial.GetVector("_WorldLightDir");
             if (water && water.renderingCamera) line += " rendered for " + water.renderingCamera.name;
+            PlanarReflection reflection = t.GetComponent<PlanarReflection>();
+            if (reflection && reflection.renderingCamera) line += " reflected for " + reflection.renderingCamera.name;
             Console.WriteLine(line);
         }
         Console.WriteLine("  keywords " + string.Join(" ", new[] { "WATER_VERTEX_DISPLACEMENT_ON", "WATER_VERTEX_DISPLACEMENT_OFF" }.Where(Shader.IsKeywordEnabled)));

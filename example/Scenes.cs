@@ -31,7 +31,7 @@ public static class Scenes
 
     /// <summary>
     /// The overworld. The Player starts at (0, 1, 0) on a free lane along z = 0; pick-ups and
-    /// events stand north of it at z = 20, enemies south at z = -40, scenery at z = 60 and
+    /// events stand north of it at z = 20, enemies south at z = -40 (the id-5 Enemy apart at x = 320), scenery at z = 60 and
     /// west of the start; the boss sits north of the Keypad2 point, Boss2Summon on Keypad3's.
     /// </summary>
     static void Scene1()
@@ -93,14 +93,21 @@ public static class Scenes
         flow.AddComponent<Flowchart>();
         MenuDialog choices = new GameObject("Choices").AddComponent<MenuDialog>();
         choices.options.AddRange(new[] { "Talk", "Leave" });
+        MenuDialog shop = new GameObject("Shop").AddComponent<MenuDialog>();
+        shop.options.AddRange(new[] { "Buy", "Sell" });
         Comment comment = flow.AddComponent<Comment>();
         Set(comment, "commenterName", "Guide");
         Set(comment, "commentText", "Old choices go before a fight");
+        Comment note = flow.AddComponent<Comment>();
+        Set(note, "commentText", "The shop stays open");
+        ClearMenu clearShop = flow.AddComponent<ClearMenu>();
+        Set(clearShop, "menuDialog", shop);
         ClearMenu clear = flow.AddComponent<ClearMenu>();
         Set(clear, "menuDialog", choices);
         Block block = flow.AddComponent<Block>();
         block.message = "block1";
-        block.CommandList.AddRange(new Command[] { comment, flow.AddComponent<While>(), flow.AddComponent<Break>(), flow.AddComponent<End>(), clear });
+        block.CommandList.AddRange(new Command[] { comment, flow.AddComponent<While>(), flow.AddComponent<Break>(), clearShop, flow.AddComponent<End>(),
+            flow.AddComponent<Break>(), note, clear });
 
         Sprite("Wood", typeof(LoadWood1), 20, 20, 10).AddComponent<CollectableA>();
         Sprite("Stone", typeof(LoadPickStone1), 40, 20, 10).AddComponent<CollectableB>();
@@ -126,6 +133,7 @@ public static class Scenes
         Sprite("Enemy6", typeof(LoadVine2), 170, -40, 10).AddComponent<Enemy6>();
         Sprite("Enemy7", typeof(LoadRobot), 200, -40, 24).AddComponent<Enemy7>();
         Sprite("Goomba", typeof(LoadMonster1), 240, -40, 10).AddComponent<Goomba>();
+        Sprite("WaterDrop", typeof(LoadDropofWater), 320, -40, 10).AddComponent<Enemy>().id = 5;
         SpawnArea spawnArea = Make("SpawnArea", 280, -40).AddComponent<SpawnArea>();
         spawnArea.enemy = slime;
         spawnArea.maximumNumberOfEnemy = 2;
@@ -163,7 +171,10 @@ public static class Scenes
         water.AddComponent<Displace>();
         water.AddComponent<SpecularLighting>().specularLight = sun.transform;
         Child("WaterTile", water).AddComponent<WaterTile>();
-        Make("Ocean", -100, 20).AddComponent<WaterBase>().gameObject.AddComponent<GerstnerDisplace>();
+        GameObject ocean = Make("Ocean", -100, 20);
+        ocean.AddComponent<WaterBase>();
+        ocean.AddComponent<GerstnerDisplace>();
+        ocean.AddComponent<WaterTile>();
     }
 
     /// <summary>The older battle, played by BattleCore on its own Move.</summary>

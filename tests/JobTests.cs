@@ -234,6 +234,18 @@ public class JobTests : Play
         Assert.True(Player.activeSelf);
         Assert.Equal(stamina + 50, Status.stamina, 3);
         Assert.Equal(0, Status.inventory[4]);
+
+        Visit(320, -36);
+        Line("Space");
+        Line("");
+        Assert.Equal("Drop of Water", Text("EnemyName"));
+        stamina = Status.stamina;
+        Line("click BattleUI.CategoryInteract 4");
+        Line("click BattleUI.OptionInteract 1");
+        Line("");
+        Assert.False(Loaded("scene2"));
+        Assert.Equal(stamina + 50, Status.stamina, 3);
+        Assert.Equal(1, Status.inventory[4]);
     }
 
     [Fact]
@@ -341,7 +353,9 @@ public class JobTests : Play
         Assert.NotEmpty(choices.options);
         Line("V");
         Assert.Empty(choices.options);
-        Assert.Equal("Guide: Old choices go before a fight", Get<Comment>().GetSummary());
+        Assert.NotEmpty(Find("Shop").GetComponent<MenuDialog>().options);
+        Line("show");
+        Assert.Contains("Comment \"Guide: Old choices go before a fight\", While, Break, ClearMenu \"Shop\", End, Break, Comment \"The shop stays open\",", Output);
     }
 
     [Fact]
@@ -365,5 +379,6 @@ public class JobTests : Play
         Assert.Same(camera, reflection.renderingCamera);
         Assert.Same(Find("WaterTile").transform, water.tile);
         Assert.Same(Find("WaterTile").transform, reflection.tile);
+        Assert.Same(camera, Find("Ocean").GetComponent<WaterBase>().renderingCamera);
     }
 }

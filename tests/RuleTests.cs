@@ -188,7 +188,7 @@ public class RuleTests : Play
     }
 
     [Fact]
-    public void BreakJumpsOnlyFromInsideItsLoop()
+    public void BreakWithNoLoopAboveGoesOn()
     {
         EnterWorld();
         GameObject flow = Find("Flowchart");
@@ -197,21 +197,9 @@ public class RuleTests : Play
         Scenes.Set(clear, "menuDialog", menu);
         Block block = flow.AddComponent<Block>();
         block.message = "test";
-        Command loop = flow.AddComponent<While>(), stop = flow.AddComponent<Break>(), end = flow.AddComponent<End>();
-
-        block.CommandList.AddRange(new[] { stop, clear });
+        block.CommandList.AddRange(new Command[] { flow.AddComponent<Break>(), clear });
         Flowchart.BroadcastFungusMessage("test");
         Assert.Empty(menu.options);
-
-        menu.options.Add("Talk");
-        block.CommandList.InsertRange(0, new[] { loop, end });
-        Flowchart.BroadcastFungusMessage("test");
-        Assert.Empty(menu.options);
-
-        menu.options.Add("Talk");
-        block.CommandList = new[] { loop, stop, clear, end }.ToList();
-        Flowchart.BroadcastFungusMessage("test");
-        Assert.NotEmpty(menu.options);
     }
 
     [Fact]
