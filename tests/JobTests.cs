@@ -243,6 +243,7 @@ public class JobTests : Play
         Line("click BattleUI.CategoryInteract 4");
         Line("click BattleUI.OptionInteract 1");
         Line("");
+        Assert.Equal(1, Count("Message Flee"));
         Assert.False(Loaded("scene2"));
         Assert.Equal(stamina + 50, Status.stamina, 3);
         Assert.Equal(1, Status.inventory[4]);

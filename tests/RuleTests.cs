@@ -131,19 +131,6 @@ public class RuleTests : Play
         Assert.Equal(1, Count("Message Victory"));
         Assert.Equal(1, Count("Message GameOver"));
         Assert.False(battle.flowchart.GetBooleanVariable("Victory"));
-
-        Start();
-        EnterWorld();
-        Visit(240, -36);
-        float stamina = Status.stamina;
-        Line("Space");
-        Line("2");
-        Line("click BattleUI.CategoryInteract 4");
-        Line("click BattleUI.OptionInteract 1");
-        Line("");
-        Assert.Equal(2, Count("Message Flee"));
-        Assert.False(Loaded("scene2"));
-        Assert.Equal(stamina + 50, Status.stamina, 3);
     }
 
     [Fact]
