@@ -137,6 +137,7 @@ public static class Scenes
         SpawnArea spawnArea = Make("SpawnArea", 280, -40).AddComponent<SpawnArea>();
         spawnArea.enemy = slime;
         spawnArea.maximumNumberOfEnemy = 2;
+        spawnArea.delay = 1;
 
         GameObject boss = Sprite("BOSS1", typeof(LoadBoss1), -120, 165, 10);
         boss.AddComponent<BOSS1>();

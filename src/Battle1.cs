@@ -44,6 +44,7 @@ public class Battle1 : BattleBase
             flowchart.SetBooleanVariable("Victory", false);
             Fungus.Flowchart.BroadcastFungusMessage("Victory");
             Fungus.Flowchart.BroadcastFungusMessage("GameOver");
+            enabled = false;
         }
         CheckOption();
         if (confirm)

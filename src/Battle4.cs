@@ -43,6 +43,7 @@ public class Battle4 : BattleBase
             flowchart.SetBooleanVariable("Victory", false);
             Fungus.Flowchart.BroadcastFungusMessage("Victory");
             Fungus.Flowchart.BroadcastFungusMessage("GameOver");
+            enabled = false;
         }
         CheckOption();
         if (confirm)

@@ -147,6 +147,8 @@ public class BattleBase : MonoBehaviour
             flowchart.SetBooleanVariable("Victory", false);
             Fungus.Flowchart.BroadcastFungusMessage("Victory");
             Fungus.Flowchart.BroadcastFungusMessage("GameOver");
+            // The battle is over, so the loss is reported once.
+            enabled = false;
         }
     }
 
@@ -180,6 +182,11 @@ public class BattleBase : MonoBehaviour
             default:
                 optionToMove = -1;
                 break;
+        }
+        // Without a chosen move there is no round to play.
+        if(optionToMove < 0)
+        {
+            confirm = false;
         }
         // Pushes the mapped move back to the UI every frame, even without confirm.
         uI.SetOption2Move(optionToMove);
@@ -231,9 +238,8 @@ public class BattleBase : MonoBehaviour
 
     public void EnemyTakeDamage()
     {
-    	// Raw difference of types; only 0, 1 and 2 change damage, negatives and larger gaps count
-    	// as equal.
-    	int typeNow = getFile.playerMoveList[optionToMove].type - enemyType;
+    	// Types go round in threes; C# remainder keeps the sign, so 3 is added before the second one.
+    	int typeNow = ((getFile.playerMoveList[optionToMove].type - enemyType) % 3 + 3) % 3;
         flowchart.SetIntegerVariable("Type", typeNow);
         switch(typeNow)
         {

@@ -130,6 +130,8 @@ public class BattleCore : MonoBehaviour
             flowchart.SetBooleanVariable("Victory", false);
             Fungus.Flowchart.BroadcastFungusMessage("Victory");
             Fungus.Flowchart.BroadcastFungusMessage("GameOver");
+            // The battle is over, so the loss is reported once.
+            enabled = false;
         }
     }
 
@@ -164,6 +166,11 @@ public class BattleCore : MonoBehaviour
             default:
                 optionToMove = -1;
                 break;
+        }
+        // Without a chosen move there is no round to play.
+        if(optionToMove < 0)
+        {
+            confirm = false;
         }
     }
 
@@ -214,9 +221,8 @@ public class BattleCore : MonoBehaviour
     //compute enemy damaged amount
     private void EnemyTakeDamage()
     {
-        // C# remainder keeps the sign, so negative differences give -1 or -2 and fall to the equal
-        // case.
-        int typeNow = (getFile.playerMoveList[optionToMove].type - enemyType) % 3;
+        // Types go round in threes; C# remainder keeps the sign, so 3 is added before the second one.
+        int typeNow = ((getFile.playerMoveList[optionToMove].type - enemyType) % 3 + 3) % 3;
         flowchart.SetIntegerVariable("Type", typeNow);
         switch(typeNow)
         {
@@ -327,5 +333,7 @@ public class BattleCore : MonoBehaviour
         }
         SceneManager.SetActiveScene(SceneManager.GetSceneByName("scene1"));
         SceneManager.UnloadSceneAsync(SceneManager.GetSceneByName("scene2"));
+        // Stops Update, so the exit runs once while the scene unloads.
+        enabled = false;
     }
 }

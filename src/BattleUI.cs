@@ -156,12 +156,19 @@ public class BattleUI : MonoBehaviour
             {
                 int needID = getFile.playerMoveList[j].needID;
                 // needID -1 means no item is needed. Otherwise the move shows only while that
-                // inventory count is positive. A move failing this check leaves its button's
-                // previous text and active state untouched.
+                // inventory count is positive; a move failing this check is hidden and unselected.
                 if (needID == -1 || (needID != -1 && inventory[needID] > 0)) // check itemNeed
                 {
                     button[i].GetComponentInChildren<Text>().text = getFile.playerMoveList[j].name;
                     battleOption[i].SetActive(true);
+                }
+                else
+                {
+                    battleOption[i].SetActive(false);
+                    if (option == i + 1)
+                    {
+                        option = 0;
+                    }
                 }
             }
             else

@@ -14,8 +14,8 @@ public class ChangeAudio : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	    // GetKey fires every held frame, restarting the clip each frame while X is down.
-	    if(Input.GetKey(KeyCode.X))
+	    // GetKeyDown fires once per press, so a held key starts the clip once.
+	    if(Input.GetKeyDown(KeyCode.X))
         {
             music = 1;
 
@@ -23,7 +23,7 @@ public class ChangeAudio : MonoBehaviour {
             audio.clip = A[music];
             audio.Play();
         }
-        if (Input.GetKey(KeyCode.Z))
+        if (Input.GetKeyDown(KeyCode.Z))
         {
             music = 0;
 

@@ -16,8 +16,9 @@ public class IntroStop : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// While click stays true, a new LeaveIntro2 coroutine starts every frame.
+		// One click starts one LeaveIntro2 coroutine.
 		if(click){
+			click = false;
 			StartCoroutine(LeaveIntro2());
 		}
 	}

@@ -71,9 +71,8 @@ public class Move : MonoBehaviour {
 
         // Normalises line ends first, so Split sees one separator per line.
         mytxt = mytxt.Replace("\r\n", "\n");
-        // Splitting on \r, \n and \0 keeps empty entries, so a trailing newline adds an empty row
-        // that fails to parse.
-        string[] linesplit = mytxt.Split(line);
+        // Splitting on \r, \n and \0 drops empty entries, so a trailing newline adds no row.
+        string[] linesplit = mytxt.Split(line, StringSplitOptions.RemoveEmptyEntries);
        	if(enemyPlayer == 1)
        	{
        		enemyMoveNum = 0;

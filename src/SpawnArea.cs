@@ -11,6 +11,7 @@ public class SpawnArea : MonoBehaviour {
     private Vector3 pos;
     private GameObject[] enemyList;
     public int spawnCounter;
+    private float nextSpawn;
 
     // Start is called before the first frame update
     void Start() {
@@ -25,8 +26,11 @@ public class SpawnArea : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-        // Every empty slot is refilled within the same frame, cycling through the corners (5,5),
-        // (5,-5), (-5,5) and (-5,-5) around pos.
+        // Once every delay seconds, every empty slot is refilled within the same frame, cycling
+        // through the corners (5,5), (5,-5), (-5,5) and (-5,-5) around pos.
+        if (Time.time < nextSpawn) {
+            return;
+        }
         for (int i = 0; i < maximumNumberOfEnemy; i++) {
             if (enemyList[i] == null) {
                 if (spawnCounter == 1) {
@@ -44,6 +48,6 @@ public class SpawnArea : MonoBehaviour {
                 }
             } 
         }
-        new WaitForSeconds(delay);
+        nextSpawn = Time.time + delay;
     }
 }

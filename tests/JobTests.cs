@@ -99,6 +99,8 @@ public class JobTests : Play
         Object.Destroy(slimes[0]);
         Line("");
         Line("");
+        Assert.Single(Object.FindObjectsOfType<EnemyA>(), e => e.name == "Slime(Clone)");
+        Line("50");
         Assert.Contains(Object.FindObjectsOfType<EnemyA>(), e => e.transform.position.ToString() == "(275.00, -1.00, -35.00)");
 
         Line("60");
@@ -206,7 +208,7 @@ public class JobTests : Play
         WalkTo(-120, 165);
         Line("");
         Assert.IsType<Battle2>(Get<BattleBase>());
-        Fight(1, 4);
+        Fight(1, 2);
         Assert.Equal(1, Count("Message Victory"));
         Assert.False(Loaded("scene3"));
         Assert.Equal(100, Status.health);
@@ -227,6 +229,9 @@ public class JobTests : Play
         Assert.Equal(30, Find("EnemyBar").GetComponent<HPbar>().upperBound);
 
         float stamina = Status.stamina;
+        Line("click BattleUI.CategoryInteract 2");
+        Line("click BattleUI.SetConfirm true");
+        Line("");
         Fight(1, 2);
         Assert.Equal(1, Count("Message Victory"));
         Assert.True(Count("Message Battle") >= 1);
@@ -240,6 +245,11 @@ public class JobTests : Play
         Line("");
         Assert.Equal("Drop of Water", Text("EnemyName"));
         stamina = Status.stamina;
+        Line("click BattleUI.CategoryInteract 1");
+        Line("click BattleUI.OptionInteract 1");
+        Line("click BattleUI.SetConfirm true");
+        Line("");
+        Assert.Equal(20, Find("Flowchart2").GetComponent<Flowchart>().GetFloatVariable("P2E"));
         Line("click BattleUI.CategoryInteract 4");
         Line("click BattleUI.OptionInteract 1");
         Line("");
@@ -247,6 +257,16 @@ public class JobTests : Play
         Assert.False(Loaded("scene2"));
         Assert.Equal(stamina + 50, Status.stamina, 3);
         Assert.Equal(1, Status.inventory[4]);
+
+        Start();
+        EnterWorld();
+        Visit(240, -36);
+        Status.SetHealth(1);
+        Line("Space");
+        Line("");
+        Fight(1, 1, 3);
+        Assert.Equal(1, Count("Message GameOver"));
+        Assert.DoesNotContain("Exception", Output);
     }
 
     [Fact]

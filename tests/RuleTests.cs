@@ -24,7 +24,7 @@ public class RuleTests : Play
     }
 
     [Fact]
-    public void ReadFileParsesEveryDataFileAndFailsOnAFinalNewline()
+    public void ReadFileParsesEveryDataFileEvenWithAFinalNewline()
     {
         Move move = new GameObject("Battle").AddComponent<Move>();
         move.ReadFile(1, "0");
@@ -39,7 +39,8 @@ public class RuleTests : Play
         File.WriteAllText(Path.Combine(folder, "Trailing.txt"), File.ReadAllText(Path.Combine(folder, "Prototype.txt")) + "\n");
         try
         {
-            Assert.ThrowsAny<Exception>(() => move.ReadFile(0, "Trailing"));
+            move.ReadFile(0, "Trailing");
+            Assert.Equal(6, move.playerMoveNum);
         }
         finally
         {
@@ -59,8 +60,8 @@ public class RuleTests : Play
             return battle.flowchart.GetFloatVariable("P2E");
         };
         Assert.Equal(new[] { 8f, 20f, 5f }, new[] { 0, 1, 2 }.Select(damage));
-        battle.enemyType = 1;
-        Assert.Equal(10f, damage(0));
+        battle.enemyType = 2;
+        Assert.Equal(new[] { 20f, 5f }, new[] { 0, 1 }.Select(damage));
         Assert.All(Enumerable.Range(0, 200), i => Assert.True(battle.IsHit(100)));
         Assert.All(Enumerable.Range(0, 200), i => Assert.False(battle.IsHit(0)));
     }
@@ -97,7 +98,8 @@ public class RuleTests : Play
         Line("click BattleUI.CategoryInteract 4");
         Line("");
         Assert.Equal(new[] { "Flee" }, Labels());
-        Line("click BattleUI.CategoryInteract 0");
+        Line("click BattleUI.CategoryInteract 2");
+        Line("click BattleUI.SetConfirm true");
         Line("");
         Assert.Empty(Labels());
 
@@ -111,6 +113,10 @@ public class RuleTests : Play
         Assert.Equal(0, Status.inventory[3]);
         Line("");
         Assert.Equal(new[] { "Punch", "Splash", "Fireball", "Thunder" }, Labels());
+        Line("click BattleUI.SetConfirm true");
+        Line("");
+        Assert.Equal(0, Status.inventory[3]);
+        Assert.DoesNotContain("Exception", Output);
     }
 
     [Fact]
@@ -126,7 +132,7 @@ public class RuleTests : Play
         Line("2");
         Battle0 battle = Get<Battle0>();
         battle.playerHP = 0;
-        Line("");
+        Line("2");
         Assert.True(Loaded("scene3"));
         Assert.Equal(1, Count("Message Victory"));
         Assert.Equal(1, Count("Message GameOver"));
