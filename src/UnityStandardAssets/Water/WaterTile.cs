@@ -22,18 +22,18 @@ namespace UnityStandardAssets.Water
             if(!reflection)
             {
                 if (transform.parent) {
-                    reflection = transform.parent.GetComponent<PlanarReflection>() as PlanarReflection;
+                    reflection = transform.parent.GetComponent<PlanarReflection>();
                 } else {
-                    reflection = transform.GetComponent<PlanarReflection>() as PlanarReflection;
+                    reflection = transform.GetComponent<PlanarReflection>();
                 }
             }
 
             if(!waterBase)
             {
                 if (transform.parent) {
-                    waterBase = transform.parent.GetComponent<WaterBase>() as WaterBase;
+                    waterBase = transform.parent.GetComponent<WaterBase>();
                 } else {
-                    waterBase = transform.GetComponent<WaterBase>() as WaterBase;
+                    waterBase = transform.GetComponent<WaterBase>();
                 }
             }
         }
