@@ -52,11 +52,9 @@ public class ConfirmUI : MonoBehaviour
     {
         if (confirmType == 0) { 
             synthesisItem = synthesisUI.GetComponent<SynthesisUI>().GetSynthesisItem();
-            int[] consumeData = new int[12];
-            // The recipe entry replaces the new array. It must hold at least 12 counts indexed by
-            // inventory slot.
-            consumeData = synthesisItem[itemId];
-            for (int i = 0; i < 12; ++i)
+            // The recipe entry must hold at least Status.CAPACITY counts indexed by inventory slot.
+            int[] consumeData = synthesisItem[itemId];
+            for (int i = 0; i < Status.CAPACITY; ++i)
             {
                 // Slots 4 and 8 are never deducted, whatever the recipe holds there.
                 if (i == 4 || i == 8)
