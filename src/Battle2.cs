@@ -21,7 +21,7 @@ public class Battle2 : BattleBase
     	if(enemyHP <= 0)
         {
         	// Set before CheckHealth so the victory path stores a full 100 health on leaving.
-        	playerHP = 100;
+        	playerHP = Status.MAXHEALTH;
         }
         CheckHealth();
         CheckOption();

@@ -106,7 +106,7 @@ public class BattleBase : MonoBehaviour
         roundCount = 1;
 
 		// Player health is always scaled against 100, matching the clamp in PlayerTakeDamage.
-		playerHPBar.upperBound = 100;
+		playerHPBar.upperBound = Status.MAXHEALTH;
         playerHPBar.currentValue = playerHP;
         enemyHPBar.upperBound = enemyHP;
         enemyHPBar.currentValue = enemyHP;
@@ -286,9 +286,9 @@ public class BattleBase : MonoBehaviour
         	flowchart.SetBooleanVariable("EnemyHit", false);
         }
         // Clamps to 100 because moves with negative damagePlayer heal the player.
-        if(playerHP >= 100)
+        if(playerHP >= Status.MAXHEALTH)
         {
-        	playerHP = 100;
+        	playerHP = Status.MAXHEALTH;
         }
     }
 

@@ -68,7 +68,7 @@ public class BattleCore : MonoBehaviour
         playerHPBar = player.GetComponent<HPbar>();
         enemyHPBar = enemy.GetComponent<HPbar>();
 
-        playerHPBar.upperBound = 100;
+        playerHPBar.upperBound = Status.MAXHEALTH;
         playerHPBar.currentValue = playerHP;
         enemyHPBar.upperBound = enemyHP;
         enemyHPBar.currentValue = enemyHP;
@@ -270,9 +270,9 @@ public class BattleCore : MonoBehaviour
         }
 
         // Clamped because a negative enemy damage value heals the player.
-        if(playerHP >= 100)
+        if(playerHP >= Status.MAXHEALTH)
         {
-        	playerHP = 100;
+        	playerHP = Status.MAXHEALTH;
         }
     	
     }

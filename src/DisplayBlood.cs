@@ -7,7 +7,7 @@ public class DisplayBlood : MonoBehaviour {
 
     // Start is called before the first frame update
     void Start() {
-        maxValue = 100;
+        maxValue = Status.MAXHEALTH;
     }
 
     // Update is called once per frame

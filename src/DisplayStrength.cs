@@ -7,7 +7,7 @@ public class DisplayStrength : MonoBehaviour {
 
     // Start is called before the first frame update
     void Start() {
-        maxValue = 100;
+        maxValue = Status.MAXSTAMINA;
     }
 
     // Update is called once per frame

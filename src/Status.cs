@@ -25,7 +25,7 @@ public class Status : MonoBehaviour {
         // Survives scene loads, but the thisPlayer and thisCanvas lookups in Start are not
         // repeated after a load.
         DontDestroyOnLoad(gameObject);
-        SetHealth(100);
+        SetHealth(MAXHEALTH);
         SetStaminah(50);
 
         // Recreated empty in Start; calls before Start see whatever the Inspector serialized.
@@ -45,14 +45,14 @@ public class Status : MonoBehaviour {
         return stamina;
     }
     /// <summary>
-    /// Clamps to 0..100, using literals rather than MAXSTAMINA.
+    /// Clamps to 0..MAXSTAMINA.
     /// </summary>
     public void SetStaminah(float s)
     {
         stamina = s;
-        if (stamina > 100.0f)
+        if (stamina > MAXSTAMINA)
         {
-            stamina = 100.0f;
+            stamina = MAXSTAMINA;
         }
         else if (stamina < 0.0f)
         {
@@ -63,9 +63,9 @@ public class Status : MonoBehaviour {
     {
         stamina += s;
 
-        if (stamina > 100.0f)
+        if (stamina > MAXSTAMINA)
         {
-            stamina = 100.0f;
+            stamina = MAXSTAMINA;
         }
         else if (stamina < 0.0f)
         {
@@ -81,9 +81,9 @@ public class Status : MonoBehaviour {
     {
         health = h;
 
-        if (health > 100.0f)
+        if (health > MAXHEALTH)
         {
-            health = 100.0f;
+            health = MAXHEALTH;
         }
         else if (health <= 0.0f)
         {
@@ -96,9 +96,9 @@ public class Status : MonoBehaviour {
     {
         health += h;
 
-        if (health > 100.0f)
+        if (health > MAXHEALTH)
         {
-            health = 100.0f;
+            health = MAXHEALTH;
         }
         else if (health <= 0.0f)
         {
