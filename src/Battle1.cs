@@ -28,11 +28,11 @@ public class Battle1 : BattleBase
         	int getEnergy = getFile.energy + energyInBattle/10;
         	thisStatus.AddStamina(getEnergy);
         	// Integer Random.Range excludes the upper bound, so itemmax itself is never dropped.
-        	int num = UnityEngine.Random.Range(getFile.itemmin, getFile.itemmax);
-        	flowchart.SetIntegerVariable("Item", num);
+        	int itemNum = UnityEngine.Random.Range(getFile.itemmin, getFile.itemmax);
+        	flowchart.SetIntegerVariable("Item", itemNum);
             flowchart.SetStringVariable("Itemname", getFile.itemname);
             flowchart.SetIntegerVariable("Energy", getEnergy);
-        	thisStatus.AddInventory(getFile.enemyDrop, num);
+        	thisStatus.AddInventory(getFile.enemyDrop, itemNum);
         	Fungus.Flowchart.BroadcastFungusMessage("Victory1");
         	LeaveScene();
         }

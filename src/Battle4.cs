@@ -27,11 +27,11 @@ public class Battle4 : BattleBase
         {
         	int getEnergy = getFile.energy + energyInBattle/10;
         	thisStatus.AddStamina(getEnergy);
-        	int num = UnityEngine.Random.Range(getFile.itemmin, getFile.itemmax);
-        	flowchart.SetIntegerVariable("Item", num);
+        	int itemNum = UnityEngine.Random.Range(getFile.itemmin, getFile.itemmax);
+        	flowchart.SetIntegerVariable("Item", itemNum);
             flowchart.SetStringVariable("Itemname", getFile.itemname);
             flowchart.SetIntegerVariable("Energy", getEnergy);
-        	thisStatus.AddInventory(getFile.enemyDrop, num);
+        	thisStatus.AddInventory(getFile.enemyDrop, itemNum);
         	Fungus.Flowchart.BroadcastFungusMessage("Victory2");
         	LeaveScene();
         }

@@ -129,12 +129,12 @@ public class BattleBase : MonoBehaviour
             // Unspent energy adds a tenth as bonus; 50 left with base 10 gives 15.
             int getEnergy = getFile.energy + energyInBattle/10;
         	thisStatus.AddStamina(getEnergy);
-        	// Upper bound is exclusive for integers, so num ranges itemmin to itemmax minus one.
-        	int num = UnityEngine.Random.Range(getFile.itemmin, getFile.itemmax);
-        	flowchart.SetIntegerVariable("Item", num);
+        	// Upper bound is exclusive for integers, so itemNum ranges itemmin to itemmax minus one.
+        	int itemNum = UnityEngine.Random.Range(getFile.itemmin, getFile.itemmax);
+        	flowchart.SetIntegerVariable("Item", itemNum);
             flowchart.SetStringVariable("Itemname", getFile.itemname);
             flowchart.SetIntegerVariable("Energy", getEnergy);
-        	thisStatus.AddInventory(getFile.enemyDrop, num);
+        	thisStatus.AddInventory(getFile.enemyDrop, itemNum);
         	flowchart.SetBooleanVariable("Victory", true);
             Fungus.Flowchart.BroadcastFungusMessage("Victory");
             LeaveScene();
@@ -318,8 +318,8 @@ public class BattleBase : MonoBehaviour
     public bool IsHit(int hitRate)
     {
         // Roll is 0 to 99, so hitRate 100 always hits and 0 never does.
-        int num = UnityEngine.Random.Range(0, 100);
-        return num < hitRate;
+        int roll = UnityEngine.Random.Range(0, 100);
+        return roll < hitRate;
     }
 
     /// <summary>

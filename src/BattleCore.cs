@@ -306,8 +306,8 @@ public class BattleCore : MonoBehaviour
     private bool IsHit(int hitRate)
     {
         // Range 0 to 99 makes hitRate a percentage.
-        int num = UnityEngine.Random.Range(0, 100);
-        return num < hitRate;
+        int roll = UnityEngine.Random.Range(0, 100);
+        return roll < hitRate;
     }
 
 

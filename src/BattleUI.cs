@@ -112,8 +112,8 @@ public class BattleUI : MonoBehaviour
             button[i] = battleOption[i].GetComponent<Button>();
             battleOption[i].SetActive(false);
         }
-        GameObject _status = GameObject.Find("GameManager");
-        thisStatus = _status.GetComponent<Status>();
+        GameObject gameManager = GameObject.Find("GameManager");
+        thisStatus = gameManager.GetComponent<Status>();
         // ControllOptionButton fetches this array again every frame.
         inventory = thisStatus.GetInventoryPtr();
     }

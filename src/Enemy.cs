@@ -35,8 +35,8 @@ public class Enemy : MonoBehaviour {
 
     protected void ToBattle() {
         GameObject gameManager = GameObject.Find("GameManager");
-        Status stts = gameManager.GetComponent<Status>();
-        stts.SetEnemyID(id);
+        Status thisStatus = gameManager.GetComponent<Status>();
+        thisStatus.SetEnemyID(id);
         GameObject player = GameObject.Find("Player");
         // Once the player is deactivated, GameObject.Find("Player") returns null until it is
         // enabled again.

@@ -99,10 +99,10 @@ public class NewEnemy : MonoBehaviour {
     protected void ToBattle() {
         Flowchart.BroadcastFungusMessage("block1");
         GameObject gameManager = GameObject.Find("GameManager");
-        Status stts = gameManager.GetComponent<Status>();
-        stts.SetEnemyID(id);
-        stts.SetPlayerActive(false);
-        stts.SetCanvasActive(false);
+        Status thisStatus = gameManager.GetComponent<Status>();
+        thisStatus.SetEnemyID(id);
+        thisStatus.SetPlayerActive(false);
+        thisStatus.SetCanvasActive(false);
         Debug.Log("close Canvas");
         SceneManager.LoadScene("scene3", LoadSceneMode.Additive);
     }
