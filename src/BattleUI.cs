@@ -122,7 +122,6 @@ public class BattleUI : MonoBehaviour
     void Update()
     {
         ControllOptionButton();
-        UpdateBtn2();
         ControllMoveDetail();
     }
 
