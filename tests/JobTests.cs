@@ -137,7 +137,7 @@ public class JobTests : Play
         Line("click BattleUI.CategoryInteract 1");
         Line("click BattleUI.OptionInteract 4");
         Line("2");
-        Assert.Equal(new[] { "Punch", "Splash", "Fireball", "Thunder" }, Object.FindObjectsOfType<Button>().Where(b => b.name.StartsWith("Option")).Select(b => b.GetComponentInChildren<Text>().text));
+        Assert.Equal(new[] { "Punch", "Splash", "Fireball", "Thunder" }, Labels());
         Assert.Equal(new[] { "Fireball", "80 %", "25", "30", "1", "100" }, new[] { "MoveName", "HitRate", "Damage", "Energy", "Round", "EnergyLeft" }.Select(Text));
 
         Battle0 battle = Get<Battle0>();

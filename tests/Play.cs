@@ -41,6 +41,8 @@ public abstract class Play : IDisposable
     protected static T Get<T>() where T : Object { return Object.FindObjectOfType<T>(); }
     protected static bool Loaded(string scene) { return SceneManager.GetSceneByName(scene).IsValid(); }
     protected static string Text(string name) { return Find(name).GetComponent<UnityEngine.UI.Text>().text; }
+    /// <summary>The labels of the battle's option buttons that show.</summary>
+    protected static string[] Labels() { return Object.FindObjectsOfType<UnityEngine.UI.Button>().Where(b => b.name.StartsWith("Option")).Select(b => b.GetComponentInChildren<UnityEngine.UI.Text>().text).ToArray(); }
 
     /// <summary>Skips the Intro into scene1 and lets its objects start.</summary>
     protected void EnterWorld()

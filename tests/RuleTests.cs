@@ -3,9 +3,7 @@ using System.IO;
 using System.Linq;
 using Fungus;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
-using Object = UnityEngine.Object;
 
 /// <summary>The rules, branches and error paths that the jobs rest on.</summary>
 public class RuleTests : Play
@@ -16,11 +14,6 @@ public class RuleTests : Play
         Approach(enemy);
         Line("2");
         return Get<Battle0>();
-    }
-
-    static string[] Labels()
-    {
-        return Object.FindObjectsOfType<Button>().Where(b => b.name.StartsWith("Option")).Select(b => b.GetComponentInChildren<Text>().text).ToArray();
     }
 
     [Fact]
